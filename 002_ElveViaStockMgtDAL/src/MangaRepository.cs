@@ -86,8 +86,10 @@ namespace ElveVia.StockMgt.DAL
         public void UpdateManga (Manga manga)
         {
             Manga editme = _lstManga.Where(m => m.ID == manga.ID).FirstOrDefault();
-            // Only reassigns the local variable; the cached list keeps its old object.
-            editme = manga;
+            if (editme != null)
+            {
+                _lstManga[_lstManga.IndexOf(editme)] = manga;
+            }
 
             using (connMangaEntities _conn = new connMangaEntities())
             {
