@@ -25,8 +25,9 @@ else
     repository.UpdateManga(manga);
     Console.WriteLine($"Updated {manga.ID}: on hand {manga.OnHand}");
 }
-if (args.Length > 2)
+manga = args.Length > 2 ? repository.GetByID(args[2]) : null;
+if (manga != null)
 {
-    repository.DeleteManga(repository.GetByID(args[2]));
+    repository.DeleteManga(manga);
     Console.WriteLine($"Deleted {args[2]}");
 }

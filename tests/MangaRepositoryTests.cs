@@ -18,7 +18,8 @@ namespace ElveVia.StockMgt.Tests
         {
             File.Delete("Manga.db");
             Query(File.ReadAllText("Manga.sql") + "INSERT INTO Manga (ID, title, onHand, unitPrice, releaseDate) VALUES " +
-                "('A1','Akira',5,12.5,'1984-12-06'),('U1','Old',1,1,'2000-01-01'),('D1','Gone',1,1,'2000-01-01')");
+                "('A1','Akira',5,12.5,'1984-12-06'),('U1','Old',1,1,'2000-01-01'),('D1','Gone',1,1,'2000-01-01');" +
+                "CREATE UNIQUE INDEX T ON Manga(title);CREATE TABLE Sale(ID REFERENCES Manga);INSERT INTO Sale VALUES('A1')");
         }
 
         private static object Query(string sql)
@@ -56,6 +57,7 @@ namespace ElveVia.StockMgt.Tests
             Assert.Equal("Old", _repository.GetByID("U1").Title);
             _repository.UpdateManga(new Manga { ID = "U1", Title = "New", OnHand = 9, ReleaseDate = DateTime.Today });
             _repository.UpdateManga(new Manga { ID = "none" });
+            Assert.ThrowsAny<Exception>(() => _repository.UpdateManga(new Manga { ID = "U1", Title = "Akira" }));
             Assert.Equal("New", _repository.GetByID("U1").Title);
             Assert.Null(_repository.GetByID("none"));
             Assert.Equal("New", Query("SELECT title FROM Manga WHERE ID='U1' AND onHand=9"));
@@ -66,6 +68,8 @@ namespace ElveVia.StockMgt.Tests
         {
             _repository.DeleteManga(_repository.GetByID("D1"));
             Assert.Null(_repository.GetByID("D1"));
+            Assert.ThrowsAny<Exception>(() => _repository.DeleteManga(_repository.GetByID("A1")));
+            Assert.NotNull(_repository.GetByID("A1"));
             Assert.Equal(0L, Query("SELECT COUNT(*) FROM Manga WHERE ID='D1'"));
         }
     }

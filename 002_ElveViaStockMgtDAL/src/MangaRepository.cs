@@ -59,10 +59,6 @@ namespace ElveVia.StockMgt.DAL
         /// <param name="manga">A Manga data type</param>
         public void DeleteManga (Manga manga)
         {
-            // Removes from the cache before the database call, so the cached list drops the title
-            // even if the DELETE fails.
-            _lstManga.Remove(manga);
-
             using (connMangaEntities _conn = new connMangaEntities())
             {
                 try
@@ -74,9 +70,10 @@ namespace ElveVia.StockMgt.DAL
                 }
                 catch (System.Exception)
                 {
-                    //do nothing
+                    throw;
                 }
             }
+            _lstManga.Remove(manga);
         }
 
         /// <summary>
@@ -86,10 +83,6 @@ namespace ElveVia.StockMgt.DAL
         public void UpdateManga (Manga manga)
         {
             Manga editme = _lstManga.Where(m => m.ID == manga.ID).FirstOrDefault();
-            if (editme != null)
-            {
-                _lstManga[_lstManga.IndexOf(editme)] = manga;
-            }
 
             using (connMangaEntities _conn = new connMangaEntities())
             {
@@ -103,8 +96,12 @@ namespace ElveVia.StockMgt.DAL
                 }
                 catch (System.Exception)
                 {
-                    //do nothing
+                    throw;
                 }
+            }
+            if (editme != null)
+            {
+                _lstManga[_lstManga.IndexOf(editme)] = manga;
             }
         }
 
