@@ -61,17 +61,10 @@ namespace ElveVia.StockMgt.DAL
         {
             using (connMangaEntities _conn = new connMangaEntities())
             {
-                try
-                {
-                    // The {0} placeholder is sent as a parameter, not spliced into the text.
-                    string sql = "DELETE FROM Manga WHERE ID={0}";
-                    _conn.Database.ExecuteSqlCommand(
-                        sql, manga.ID);
-                }
-                catch (System.Exception)
-                {
-                    throw;
-                }
+                // The {0} placeholder is sent as a parameter, not spliced into the text.
+                string sql = "DELETE FROM Manga WHERE ID={0}";
+                _conn.Database.ExecuteSqlCommand(
+                    sql, manga.ID);
             }
             _lstManga.Remove(manga);
         }
@@ -86,18 +79,11 @@ namespace ElveVia.StockMgt.DAL
 
             using (connMangaEntities _conn = new connMangaEntities())
             {
-                try
-                {
-                    // ID is set to its own value, since {0} is also the WHERE key.
-                    string sql = "UPDATE Manga SET ID={0}, title={1}, imageFile={2}, onHand={3}, unitPrice={4}, releaseDate={5}, author={6}, publisher={7}, ISBN13={8} " +
-                        "WHERE ID={0}";
-                    _conn.Database.ExecuteSqlCommand(
-                        sql, manga.ID, manga.Title, manga.ImageFile, manga.OnHand, manga.UnitPrice, manga.ReleaseDate, manga.Author, manga.Publisher, manga.ISBN13);
-                }
-                catch (System.Exception)
-                {
-                    throw;
-                }
+                // ID is set to its own value, since {0} is also the WHERE key.
+                string sql = "UPDATE Manga SET ID={0}, title={1}, imageFile={2}, onHand={3}, unitPrice={4}, releaseDate={5}, author={6}, publisher={7}, ISBN13={8} " +
+                    "WHERE ID={0}";
+                _conn.Database.ExecuteSqlCommand(
+                    sql, manga.ID, manga.Title, manga.ImageFile, manga.OnHand, manga.UnitPrice, manga.ReleaseDate, manga.Author, manga.Publisher, manga.ISBN13);
             }
             if (editme != null)
             {
